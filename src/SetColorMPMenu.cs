@@ -64,7 +64,7 @@ public class setColorMPMenu : Photon.PunBehaviour {
                 break;
         }
         // Keys read by other players' clients. Renaming one breaks the lookup on their side.
-        var initProps = new Hashtable { 
+        var initProps = new ExitGames.Client.Photon.Hashtable { 
                                           {"whichColor", whichColor}
                                         , {"whichSpecColor", whichSpecColor}
                                         , {"whichHelmet", PlayerPrefs.GetInt("whichHelmet")}
