@@ -1696,9 +1696,9 @@ public class tesztScript : MonoBehaviour
                 Time.timeScale = 1f;
                 fadedCam.SetActive(false);
                 // A bought helmet is saved as worn straight away, so closeDriver cannot roll back
-                // to the earlier helmet after a purchase. The origiHelmet value is not updated
-                // here, however.
+                // to the earlier helmet after a purchase.
                 PlayerPrefs.SetInt("whichHelmet", whichHelmet);
+                origiHelmet = whichHelmet;
             }
             else
             {
@@ -1728,6 +1728,7 @@ public class tesztScript : MonoBehaviour
                 Time.timeScale = 1f;
                 fadedCam.SetActive(false);
                 PlayerPrefs.SetInt("whichHelmet", whichHelmet);
+                origiHelmet = whichHelmet;
             }
             else
             {

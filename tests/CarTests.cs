@@ -41,6 +41,8 @@ public class CarTests : GarageTest
         Assert.Equal(2f, teszt.carDots.GetChild(1).localScale.x);
         Assert.Equal(1f, teszt.carDots.GetChild(0).localScale.x);
         Assert.Equal("vga2(Clone)", teszt.car.name);
+        Assert.True(teszt.buyButton.activeSelf);
+        Assert.False(teszt.useButton.activeSelf);
 
         Press(teszt.prevCar);
         Press(teszt.prevCar);

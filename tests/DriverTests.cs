@@ -72,7 +72,7 @@ public class DriverTests : GarageTest
     }
 
     [Fact]
-    public void ClosingTheDriverMenuRestoresTheHelmetWornBefore()
+    public void ClosingTheDriverMenuRestoresTheHelmetWorn()
     {
         Launch();
         Press(teszt.openDriver);
@@ -84,5 +84,15 @@ public class DriverTests : GarageTest
         Assert.False(teszt.driverMenu.activeSelf);
         Assert.Equal(-1, PlayerPrefs.GetInt("whichHelmet"));
         Assert.Equal("camera_pan_slow2", teszt.anim.playing);
+
+        // A helmet bought is worn: closing keeps it.
+        Press(teszt.openDriver);
+        Press(teszt.nextHelmet);
+        Press(teszt.buyHelmet);
+        Press(teszt.buyHelmet_yes);
+        Press(teszt.nextHelmet);
+        Press(teszt.closeDriver);
+        Assert.True(teszt.helmets[0].activeSelf);
+        Assert.False(teszt.helmets[1].activeSelf);
     }
 }
