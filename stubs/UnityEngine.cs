@@ -14,16 +14,12 @@ namespace UnityEngine
         public string name;
 
         /// <summary>
-        /// A GameObject is cloned with its children and components; references inside the copy
-        /// point into the copy.
+        /// Clones a GameObject with its children and components; references inside the copy point
+        /// into the copy.
         /// </summary>
         public static Object Instantiate(Object original)
         {
-            GameObject source = original as GameObject;
-            if (source == null)
-            {
-                return (Object)original.MemberwiseClone();
-            }
+            GameObject source = (GameObject)original;
             Dictionary<object, object> copies = new Dictionary<object, object>();
             GameObject copy = Clone(source, copies);
             copy.name = source.name + "(Clone)";
