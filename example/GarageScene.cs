@@ -9,6 +9,9 @@ using UnityEngine.UI;
 /// </summary>
 public static class GarageScene
 {
+    /// <summary>The length of one frame, 60 a second.</summary>
+    public const float frame = 1f / 60f;
+
     /// <summary>The materials the scene gave to script fields, by script and field name.</summary>
     public static readonly Dictionary<string, Material> materials = new Dictionary<string, Material>();
 
@@ -105,6 +108,15 @@ public static class GarageScene
     public static T Get<T>(int n = 0) where T : MonoBehaviour
     {
         return (T)Find(typeof(T).Name, n);
+    }
+
+    /// <summary>Runs frames for that many seconds.</summary>
+    public static void Wait(float seconds)
+    {
+        for (int i = (int)System.Math.Round(seconds / frame); i > 0; i--)
+        {
+            Host.Frame(frame);
+        }
     }
 
     /// <summary>

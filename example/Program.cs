@@ -12,8 +12,6 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-    const float frame = 1f / 60f;
-
     public static void Main()
     {
         Launch();
@@ -43,7 +41,7 @@ public static class Program
     {
         GarageScene.Build();
         Dictionary<string, string> before = Snapshot();
-        Host.Frame(frame);
+        Host.Frame(GarageScene.frame);
         PrintChanges(before);
     }
 
@@ -55,10 +53,7 @@ public static class Program
         }
         if (words[0] == "wait")
         {
-            for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / frame); i > 0; i--)
-            {
-                Host.Frame(frame);
-            }
+            GarageScene.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
             return;
         }
         if (words[0] == "room")
@@ -86,7 +81,7 @@ public static class Program
         {
             Console.Error.WriteLine(e.InnerException);
         }
-        Host.Frame(frame);
+        Host.Frame(GarageScene.frame);
     }
 
     /// <summary>What a player would see, and what the save and the Photon player hold.</summary>

@@ -12,8 +12,6 @@ using Xunit;
 /// </summary>
 public abstract class GarageTest
 {
-    protected const float frame = 1f / 60f;
-
     protected GarageTest()
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
@@ -33,22 +31,19 @@ public abstract class GarageTest
     protected static void Launch()
     {
         GarageScene.Build();
-        Host.Frame(frame);
+        Host.Frame(GarageScene.frame);
     }
 
     /// <summary>Presses the button wired to the handler, then runs a frame.</summary>
     protected static void Press(Action handler)
     {
         handler();
-        Host.Frame(frame);
+        Host.Frame(GarageScene.frame);
     }
 
     protected static void Wait(float seconds)
     {
-        for (int i = (int)Math.Round(seconds / frame); i > 0; i--)
-        {
-            Host.Frame(frame);
-        }
+        GarageScene.Wait(seconds);
     }
 
     protected static void AssertColor(float r, float g, float b, Color actual)
