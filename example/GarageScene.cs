@@ -87,6 +87,12 @@ public static class GarageScene
                 Fill(script);
             }
         }
+        // The first screen, which the intro leads into, is shown at load; Awake hides it when the
+        // intro is skipped.
+        foreach (GameObject first in new[] {teszt.mainMenu, teszt.OptionsButton, teszt.moneyBut, teszt.sideImage})
+        {
+            first.SetActive(true);
+        }
     }
 
     /// <summary>The n-th script of that type in the scene, shown or hidden, else null.</summary>

@@ -1839,6 +1839,8 @@ public class ColorChange : MonoBehaviour {
 		if (whichColor <= 9) {
 			whichColor++;
 		}
+		// Browsing on from a bought colour lets backButton restore the owned one again.
+		isColorBought = false;
 		OkOrBuyButton ();
 		setIndicatorPoint ();
 	}
@@ -1848,6 +1850,7 @@ public class ColorChange : MonoBehaviour {
 		if (whichColor >= 2) {
 			whichColor--;
 		}
+		isColorBought = false;
 		OkOrBuyButton ();
 		setIndicatorPoint ();
 	}
@@ -1859,6 +1862,7 @@ public class ColorChange : MonoBehaviour {
 		if (whichSpecColor <= 9) {
 			whichSpecColor++;
 		}
+		isColorBought = false;
 		OkOrBuyButton2 ();
 		SetSpecColor ();
 		setIndicatorPoint2 ();
@@ -1868,6 +1872,7 @@ public class ColorChange : MonoBehaviour {
 		if (whichSpecColor >= 2) {
 			whichSpecColor--;
 		}
+		isColorBought = false;
 		OkOrBuyButton2 ();
 		SetSpecColor ();
 		setIndicatorPoint2 ();
@@ -2249,8 +2254,9 @@ public class ColorChange : MonoBehaviour {
 
 	//back button for cancel
 	public void backButton(){
-		// Without a purchase, whichColor goes back to the colour read when the menu opened, so the
-		// Update fade returns the paint to it. The same value is written back to the car's key.
+		// Unless the colour on show was just bought, whichColor goes back to the owned colour, read
+		// when the menu opened or bought since, so the Update fade returns the paint to it. The same
+		// value is written back to the car's key.
 		if (isColorBought == false) {
 			whichColor = origiColor;
 			switch (car) {
@@ -2498,9 +2504,10 @@ public class ColorChange : MonoBehaviour {
 					sideBlurredCam.SetActive (false);
 				}
 
-				// Setting this makes backButton skip its restore step, so the bought colour is not
-				// overwritten with origiColor. OkOrBuyButton then sees the new stored value as the
-				// owned one and shows the ok button.
+				// The bought colour is now the one backButton restores. While it is still on show,
+				// the flag makes backButton skip its restore step. OkOrBuyButton then sees the new
+				// stored value as the owned one and shows the ok button.
+				origiColor = whichColor;
 				isColorBought = true;
 				OkOrBuyButton ();
 
@@ -2571,6 +2578,7 @@ public class ColorChange : MonoBehaviour {
 					sideBlurredCam.SetActive (false);
 				}
 
+				origiSpecColor = whichSpecColor;
 				isColorBought = true;
 				OkOrBuyButton2 ();
 

@@ -315,9 +315,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isVftsBought", 1);
-                // "0" has no thousands separator, so after a purchase the balance shows as e.g.
-                // "19900" rather than the "19,900" from Awake.
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -338,7 +336,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isVolgaBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -359,7 +357,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isWarnyuBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -380,7 +378,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("ismelkusBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -403,7 +401,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isGombszemuBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -425,7 +423,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isRapidBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -447,7 +445,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isZapiBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -469,7 +467,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isZastavaBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -491,7 +489,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("is800RSBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -513,7 +511,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isKombiTrabiBought", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);
@@ -537,7 +535,7 @@ public class moneyMenu : MonoBehaviour
                 money = money - price;
                 PlayerPrefs.SetInt("mainMoney", money);
                 PlayerPrefs.SetInt("isDaciaRepaired", 1);
-                moneyString = money.ToString("0");
+                moneyString = money.ToString("n0");
                 moneyText.text = moneyString;
                 moneyText2.text = moneyString;
                 padlock.SetActive(false);

@@ -264,7 +264,11 @@ public class tesztScript : MonoBehaviour
     IEnumerator GameCenterButtonActivation(float time)
     {
         yield return new WaitForSeconds(time);
-        GameCenterButton.SetActive(true);
+        // Only on the main menu: the other screens hide the button, and it returns with the menu.
+        if (mainMenu.activeSelf || mainMenu2.activeSelf)
+        {
+            GameCenterButton.SetActive(true);
+        }
     }
 
     //Animation function to switch to the car changer menu
@@ -311,6 +315,8 @@ public class tesztScript : MonoBehaviour
         switch(price_int)
         {
             case 0:
+                // Shown again, as for car 9, when the unrepaired car 10 that hid it is left.
+                screenshotButton.SetActive(true);
                 // The old instance is destroyed first so that UnloadUnusedAssets can free its
                 // resources before the next model is loaded.
                 DestroyImmediate(car);
@@ -1393,6 +1399,7 @@ public class tesztScript : MonoBehaviour
     {
         anim.CrossFade("tuningCam", 2f);
         TuningCanvas.SetActive(true);
+        gameObject.GetComponent<CameraRotate>().enabled = true;
     }
 
     //Go from the tuning menu to the tyre menu

@@ -28,6 +28,12 @@ public class CarTests : GarageTest
         Assert.False(teszt.GameCenterButton.activeSelf);
         Wait(0.1f);
         Assert.True(teszt.GameCenterButton.activeSelf);
+
+        // A screen opened before then keeps it hidden.
+        Launch();
+        Press(teszt.CarChanger);
+        Wait(2f);
+        Assert.False(teszt.GameCenterButton.activeSelf);
     }
 
     [Fact]
@@ -69,7 +75,7 @@ public class CarTests : GarageTest
 
         Press(money.spendMoney);
         Assert.Equal(2900, PlayerPrefs.GetInt("mainMoney"));
-        Assert.Equal("2900", money.moneyText.text);
+        Assert.Equal("2,900", money.moneyText.text);
         Assert.Equal(1, PlayerPrefs.GetInt("isVftsBought"));
         Assert.True(money.useButton.activeSelf);
         Assert.False(money.buyButton.activeSelf);
@@ -165,14 +171,17 @@ public class CarTests : GarageTest
     public void TheUnrepairedLastCarArrivesLateAndItsRepairHidesTheWreck()
     {
         Launch();
+        Press(teszt.CarChanger);
         Press(teszt.prevCar);
         Assert.True(teszt.repairButton.activeSelf);
+        Assert.False(teszt.screenshotButton.activeSelf);
         Assert.Equal("vfts2016(Clone)", teszt.car.name);
         Wait(0.7f);
         Assert.Equal("cupeNew2(Clone)", teszt.car.name);
 
-        // Another car chosen within 0.7 s keeps its own model.
+        // Another car chosen within 0.7 s keeps its own model, and the screenshot button again.
         Press(teszt.nextCar);
+        Assert.True(teszt.screenshotButton.activeSelf);
         Press(teszt.prevCar);
         Press(teszt.nextCar);
         Wait(1f);

@@ -26,6 +26,13 @@ public class PaintTests : GarageTest
         Assert.Equal("17900 $", paint.moneyText.text);
         Assert.True(paint.okButton.activeSelf);
         Assert.Equal(1f, Time.timeScale);
+
+        // Browsing on and going back returns to the colour bought, not the one browsed.
+        Press(paint.nextColor);
+        Press(paint.backButton);
+        Wait(3f);
+        AssertColor(0.2627f, 0f, 0f, paint.vfts.color);
+        Assert.Equal(2, PlayerPrefs.GetInt("VftsColor"));
     }
 
     [Fact]
@@ -44,6 +51,11 @@ public class PaintTests : GarageTest
         Assert.Equal(9, PlayerPrefs.GetInt("VftsSpecColor"));
         Assert.Equal(15900, PlayerPrefs.GetInt("mainMoney"));
         Assert.True(paint.okButton2.activeSelf);
+
+        Press(paint.nextColor2);
+        Press(paint.backButton2);
+        AssertColor(0.3f, 0.3f, 0.3f, paint.vfts.GetColor("_SpecColor"));
+        Assert.Equal(9, PlayerPrefs.GetInt("VftsSpecColor"));
     }
 
     [Fact]
