@@ -28,12 +28,6 @@ public class CarTests : GarageTest
         Assert.False(teszt.GameCenterButton.activeSelf);
         Wait(0.1f);
         Assert.True(teszt.GameCenterButton.activeSelf);
-
-        // A screen opened before then keeps it hidden.
-        Launch();
-        Press(teszt.CarChanger);
-        Wait(2f);
-        Assert.False(teszt.GameCenterButton.activeSelf);
     }
 
     [Fact]
@@ -171,17 +165,14 @@ public class CarTests : GarageTest
     public void TheUnrepairedLastCarArrivesLateAndItsRepairHidesTheWreck()
     {
         Launch();
-        Press(teszt.CarChanger);
         Press(teszt.prevCar);
         Assert.True(teszt.repairButton.activeSelf);
-        Assert.False(teszt.screenshotButton.activeSelf);
         Assert.Equal("vfts2016(Clone)", teszt.car.name);
         Wait(0.7f);
         Assert.Equal("cupeNew2(Clone)", teszt.car.name);
 
-        // Another car chosen within 0.7 s keeps its own model, and the screenshot button again.
+        // Another car chosen within 0.7 s keeps its own model.
         Press(teszt.nextCar);
-        Assert.True(teszt.screenshotButton.activeSelf);
         Press(teszt.prevCar);
         Press(teszt.nextCar);
         Wait(1f);

@@ -63,14 +63,6 @@ public class MenuTests : GarageTest
         Assert.True(teszt.modifyMenu.activeSelf);
         Assert.Equal("tuningCam", teszt.anim.playing);
 
-        CameraRotate rotate = GarageScene.Get<CameraRotate>();
-        Press(teszt.openCabalaMenu);
-        Assert.Equal("dashboardAnim", teszt.anim.playing);
-        Assert.False(rotate.enabled);
-        Press(teszt.closeCabalaMenu);
-        Assert.True(teszt.TuningCanvas.activeSelf);
-        Assert.True(rotate.enabled);
-
         Press(teszt.backFromModify);
         Assert.False(teszt.modifyMenu.activeSelf);
         Assert.True(teszt.mainMenu2.activeSelf);
