@@ -34,8 +34,8 @@ public class RoomShower : MonoBehaviour
 
     public void PopulateServerList()
     {
-        int playerY = 0;
-        RoomInfo[] availableRoomns = PhotonNetwork.GetRoomList();
+        int roomIndex = 0;
+        RoomInfo[] availableRooms = PhotonNetwork.GetRoomList();
 
         // Rows are rebuilt each time, so the selection is kept by position and lands on whatever
         // room fills that row.
@@ -47,40 +47,40 @@ public class RoomShower : MonoBehaviour
         }
         this.serverList.Clear();
 
-        if(availableRoomns != null) {
-            for (playerY = 0; playerY < availableRoomns.Length; playerY++)
+        if(availableRooms != null) {
+            for (roomIndex = 0; roomIndex < availableRooms.Length; roomIndex++)
             {
 
 
-                if (!availableRoomns[playerY].open)
+                if (!availableRooms[roomIndex].open)
                     continue;
 
 
                 // The counter includes skipped closed rooms, and returning here also skips the
                 // selection restore.
-                if (playerY > 150)
+                if (roomIndex > 150)
                     return;
 
 
-                GameObject Object = (GameObject)Instantiate(Resources.Load("Room"));
-                this.serverList.Add(Object);
+                GameObject roomObject = (GameObject)Instantiate(Resources.Load("Room"));
+                this.serverList.Add(roomObject);
 
-                Object.transform.SetParent(panel, false);
+                roomObject.transform.SetParent(panel, false);
 
-                Text roomNAme = Object.transform.FindChild("NameText").GetComponent<Text>();
-                Text roomPlayerCount = Object.transform.FindChild("ActualPerMaxPlayer").GetComponent<Text>();
+                Text roomName = roomObject.transform.FindChild("NameText").GetComponent<Text>();
+                Text roomPlayerCount = roomObject.transform.FindChild("ActualPerMaxPlayer").GetComponent<Text>();
 
-                roomNAme.text = availableRoomns[playerY].name;
-                roomPlayerCount.text = availableRoomns[playerY].playerCount + "/" + availableRoomns[playerY].maxPlayers;
+                roomName.text = availableRooms[roomIndex].name;
+                roomPlayerCount.text = availableRooms[roomIndex].playerCount + "/" + availableRooms[roomIndex].maxPlayers;
 
                 
-                Debug.Log("PROP_COUNT: " + availableRoomns[playerY].customProperties.Count);
-                Debug.Log("PROP MAP: " + availableRoomns[playerY].customProperties["map"]);
-                Debug.Log("PROP MODE: " + availableRoomns[playerY].customProperties["mode"]);
+                Debug.Log("PROP_COUNT: " + availableRooms[roomIndex].customProperties.Count);
+                Debug.Log("PROP MAP: " + availableRooms[roomIndex].customProperties["map"]);
+                Debug.Log("PROP MODE: " + availableRooms[roomIndex].customProperties["mode"]);
                 // The map and mode properties must be present as ints, or the cast throws and this
                 // refresh stops.
-                Object.GetComponent<RoomInfoPrefab>().mapID = (int)availableRoomns[playerY].customProperties["map"];
-                Object.GetComponent<RoomInfoPrefab>().modID = (int)availableRoomns[playerY].customProperties["mode"];
+                roomObject.GetComponent<RoomInfoPrefab>().mapID = (int)availableRooms[roomIndex].customProperties["map"];
+                roomObject.GetComponent<RoomInfoPrefab>().modID = (int)availableRooms[roomIndex].customProperties["mode"];
                 
             }
         }
