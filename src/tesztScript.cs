@@ -296,23 +296,23 @@ public class tesztScript : MonoBehaviour
         carWreckChecker();
         
         //Getting the ID of the car
-        int price_int = PlayerPrefs.GetInt("carInGame");
+        int car_int = PlayerPrefs.GetInt("carInGame");
 
         //Car name
-        carNameText.text = carName(price_int);
+        carNameText.text = carName(car_int);
 
         //Car price
-        priceText.text = carPrice(price_int).ToString("n0");
+        priceText.text = carPrice(car_int).ToString("n0");
 
         //Changing the rotator icons
-        carDotChanger(price_int);
+        carDotChanger(car_int);
 
         // This is cleared before every switch so that a Waiting coroutine still pending from an
         // unrepaired car 10 will not swap in its model after the player has moved to another car.
         // Only the unrepaired-10 branch sets it back to true.
         can_load_dacia = false;
 
-        switch(price_int)
+        switch(car_int)
         {
             case 0:
                 // Shown again, as for car 9, when the unrepaired car 10 that hid it is left.
@@ -614,11 +614,11 @@ public class tesztScript : MonoBehaviour
     /// Unknown ids return 0. The ids match carName, CarInstantiate and the wrap-around range from 0
     /// to 10.
     /// </summary>
-    public int carPrice(int price_int)
+    public int carPrice(int car_int)
     {
         int price_toreturn=0;
 
-        switch(price_int)
+        switch(car_int)
         {
             case 0:
                 price_toreturn = 17000;
@@ -1694,10 +1694,10 @@ public class tesztScript : MonoBehaviour
                 driverMenu.SetActive(true);
                 screenshotButton.SetActive(true);
 
-                int temp = PlayerPrefs.GetInt("coolMoney");
-                temp -= cool_price_helmet;
-                PlayerPrefs.SetInt("coolMoney", temp);
-                coolMoneyText.text = temp.ToString("n0");
+                int coolMoney = PlayerPrefs.GetInt("coolMoney");
+                coolMoney -= cool_price_helmet;
+                PlayerPrefs.SetInt("coolMoney", coolMoney);
+                coolMoneyText.text = coolMoney.ToString("n0");
                 PlayerPrefs.SetInt("isHelmet" + whichHelmet.ToString(), 1);
                 helmetSetter(whichHelmet);
                 Time.timeScale = 1f;
@@ -1726,10 +1726,10 @@ public class tesztScript : MonoBehaviour
                 driverMenu.SetActive(true);
                 screenshotButton.SetActive(true);
 
-                int temp = PlayerPrefs.GetInt("mainMoney");
-                temp -= price_helmet;
-                PlayerPrefs.SetInt("mainMoney", temp);
-                mainMoneyText.text = temp.ToString("n0");
+                int mainMoney = PlayerPrefs.GetInt("mainMoney");
+                mainMoney -= price_helmet;
+                PlayerPrefs.SetInt("mainMoney", mainMoney);
+                mainMoneyText.text = mainMoney.ToString("n0");
                 PlayerPrefs.SetInt("isHelmet" + whichHelmet.ToString(), 1);
                 helmetSetter(whichHelmet);
                 Time.timeScale = 1f;
