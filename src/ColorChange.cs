@@ -24,7 +24,7 @@ public class ColorChange : MonoBehaviour {
 	private int origiColor;
 	private int origiSpecColor;
 	private int car;
-	private float duration = 3f;
+	private float fadeSpeed = 3f;
 
 	private int money;
 	private string moneyString;
@@ -234,39 +234,39 @@ public class ColorChange : MonoBehaviour {
 		case 0:
 			switch (whichColor) {
 			case 1:
-				// The blend factor is duration * deltaTime. At 60 fps that is 3 / 60 = 0.05, so
+				// The blend factor is fadeSpeed * deltaTime. At 60 fps that is 3 / 60 = 0.05, so
 				// each frame closes 5% of the remaining gap. After one second about 0.95^60 ≈ 4.6%
 				// of the gap is left, so the colour approaches the target but never lands on it
 				// exactly. A frame longer than 1/3 s gives a factor above 1, which Color.Lerp
 				// clamps to 1, so the colour snaps straight to the target.
-				vfts.color = Color.Lerp (vfts.color, color1, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				vfts.color = Color.Lerp (vfts.color, color2, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				vfts.color = Color.Lerp (vfts.color, color3, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				vfts.color = Color.Lerp (vfts.color, color4, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				vfts.color = Color.Lerp (vfts.color, color5, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				vfts.color = Color.Lerp (vfts.color, color6, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				vfts.color = Color.Lerp (vfts.color, color7, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				vfts.color = Color.Lerp (vfts.color, color8, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				vfts.color = Color.Lerp (vfts.color, color9, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				vfts.color = Color.Lerp (vfts.color, color10, duration * Time.deltaTime);
+				vfts.color = Color.Lerp (vfts.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -275,34 +275,34 @@ public class ColorChange : MonoBehaviour {
 		case 1:
 			switch (whichColor) {
 			case 1:
-				volga.color = Color.Lerp (volga.color, color1, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				volga.color = Color.Lerp (volga.color, color2, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				volga.color = Color.Lerp (volga.color, color3, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				volga.color = Color.Lerp (volga.color, color4, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				volga.color = Color.Lerp (volga.color, color5, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				volga.color = Color.Lerp (volga.color, color6, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				volga.color = Color.Lerp (volga.color, color7, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				volga.color = Color.Lerp (volga.color, color8, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				volga.color = Color.Lerp (volga.color, color9, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				volga.color = Color.Lerp (volga.color, color10, duration * Time.deltaTime);
+				volga.color = Color.Lerp (volga.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -311,34 +311,34 @@ public class ColorChange : MonoBehaviour {
 		case 2:
 			switch (whichColor) {
 			case 1:
-				warnyu.color = Color.Lerp (warnyu.color, color1, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				warnyu.color = Color.Lerp (warnyu.color, color2, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				warnyu.color = Color.Lerp (warnyu.color, color3, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				warnyu.color = Color.Lerp (warnyu.color, color4, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				warnyu.color = Color.Lerp (warnyu.color, color5, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				warnyu.color = Color.Lerp (warnyu.color, color6, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				warnyu.color = Color.Lerp (warnyu.color, color7, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				warnyu.color = Color.Lerp (warnyu.color, color8, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				warnyu.color = Color.Lerp (warnyu.color, color9, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				warnyu.color = Color.Lerp (warnyu.color, color10, duration * Time.deltaTime);
+				warnyu.color = Color.Lerp (warnyu.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -347,34 +347,34 @@ public class ColorChange : MonoBehaviour {
 		case 3:
 			switch (whichColor) {
 			case 1:
-				melkus.color = Color.Lerp (melkus.color, color1, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				melkus.color = Color.Lerp (melkus.color, color2, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				melkus.color = Color.Lerp (melkus.color, color3, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				melkus.color = Color.Lerp (melkus.color, color4, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				melkus.color = Color.Lerp (melkus.color, color5, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				melkus.color = Color.Lerp (melkus.color, color6, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				melkus.color = Color.Lerp (melkus.color, color7, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				melkus.color = Color.Lerp (melkus.color, color8, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				melkus.color = Color.Lerp (melkus.color, color9, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				melkus.color = Color.Lerp (melkus.color, color10, duration * Time.deltaTime);
+				melkus.color = Color.Lerp (melkus.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -383,34 +383,34 @@ public class ColorChange : MonoBehaviour {
 		case 4:
 			switch (whichColor) {
 			case 1:
-				gombszemu.color = Color.Lerp (gombszemu.color, color1, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				gombszemu.color = Color.Lerp (gombszemu.color, color2, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				gombszemu.color = Color.Lerp (gombszemu.color, color3, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				gombszemu.color = Color.Lerp (gombszemu.color, color4, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				gombszemu.color = Color.Lerp (gombszemu.color, color5, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				gombszemu.color = Color.Lerp (gombszemu.color, color6, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				gombszemu.color = Color.Lerp (gombszemu.color, color7, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				gombszemu.color = Color.Lerp (gombszemu.color, color8, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				gombszemu.color = Color.Lerp (gombszemu.color, color9, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				gombszemu.color = Color.Lerp (gombszemu.color, color10, duration * Time.deltaTime);
+				gombszemu.color = Color.Lerp (gombszemu.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -419,34 +419,34 @@ public class ColorChange : MonoBehaviour {
 		case 5:
 			switch (whichColor) {
 			case 1:
-				rapid.color = Color.Lerp (rapid.color, color1, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				rapid.color = Color.Lerp (rapid.color, color2, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				rapid.color = Color.Lerp (rapid.color, color3, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				rapid.color = Color.Lerp (rapid.color, color4, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				rapid.color = Color.Lerp (rapid.color, color5, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				rapid.color = Color.Lerp (rapid.color, color6, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				rapid.color = Color.Lerp (rapid.color, color7, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				rapid.color = Color.Lerp (rapid.color, color8, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				rapid.color = Color.Lerp (rapid.color, color9, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				rapid.color = Color.Lerp (rapid.color, color10, duration * Time.deltaTime);
+				rapid.color = Color.Lerp (rapid.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -455,34 +455,34 @@ public class ColorChange : MonoBehaviour {
 		case 6:
 			switch (whichColor) {
 			case 1:
-				zapi.color = Color.Lerp (zapi.color, color1, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				zapi.color = Color.Lerp (zapi.color, color2, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				zapi.color = Color.Lerp (zapi.color, color3, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				zapi.color = Color.Lerp (zapi.color, color4, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				zapi.color = Color.Lerp (zapi.color, color5, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				zapi.color = Color.Lerp (zapi.color, color6, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				zapi.color = Color.Lerp (zapi.color, color7, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				zapi.color = Color.Lerp (zapi.color, color8, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				zapi.color = Color.Lerp (zapi.color, color9, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				zapi.color = Color.Lerp (zapi.color, color10, duration * Time.deltaTime);
+				zapi.color = Color.Lerp (zapi.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -491,34 +491,34 @@ public class ColorChange : MonoBehaviour {
 		case 7:
 			switch (whichColor) {
 			case 1:
-				zasta.color = Color.Lerp (zasta.color, color1, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				zasta.color = Color.Lerp (zasta.color, color2, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				zasta.color = Color.Lerp (zasta.color, color3, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				zasta.color = Color.Lerp (zasta.color, color4, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				zasta.color = Color.Lerp (zasta.color, color5, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				zasta.color = Color.Lerp (zasta.color, color6, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				zasta.color = Color.Lerp (zasta.color, color7, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				zasta.color = Color.Lerp (zasta.color, color8, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				zasta.color = Color.Lerp (zasta.color, color9, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				zasta.color = Color.Lerp (zasta.color, color10, duration * Time.deltaTime);
+				zasta.color = Color.Lerp (zasta.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -527,37 +527,37 @@ public class ColorChange : MonoBehaviour {
 		case 8:
 			switch (whichColor) {
 			case 1:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color1, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color2, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color3, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color4, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color5, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color6, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color7, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color8, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
 				// For this car and KombiTrabi, body entry 9 maps to color11 and not to color9. The
 				// spec path in SetSpecColor still uses color9 for entry 9. SetColor2 uses the same
 				// mapping as here, so the startup colour matches the faded one.
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color11, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color11, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				TrabiRS.color = Color.Lerp (TrabiRS.color, color10, duration * Time.deltaTime);
+				TrabiRS.color = Color.Lerp (TrabiRS.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -566,34 +566,34 @@ public class ColorChange : MonoBehaviour {
 		case 9:
 			switch (whichColor) {
 			case 1:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color1, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color2, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color3, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color4, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color5, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color6, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color7, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color8, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color11, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color11, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color10, duration * Time.deltaTime);
+				KombiTrabi.color = Color.Lerp (KombiTrabi.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
@@ -602,34 +602,34 @@ public class ColorChange : MonoBehaviour {
 		case 10:
 			switch (whichColor) {
 			case 1:
-				dacia.color = Color.Lerp (dacia.color, color1, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color1, fadeSpeed * Time.deltaTime);
 				break;
 			case 2:
-				dacia.color = Color.Lerp (dacia.color, color2, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color2, fadeSpeed * Time.deltaTime);
 				break;
 			case 3:
-				dacia.color = Color.Lerp (dacia.color, color3, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color3, fadeSpeed * Time.deltaTime);
 				break;
 			case 4:
-				dacia.color = Color.Lerp (dacia.color, color4, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color4, fadeSpeed * Time.deltaTime);
 				break;
 			case 5:
-				dacia.color = Color.Lerp (dacia.color, color5, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color5, fadeSpeed * Time.deltaTime);
 				break;
 			case 6:
-				dacia.color = Color.Lerp (dacia.color, color6, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color6, fadeSpeed * Time.deltaTime);
 				break;
 			case 7:
-				dacia.color = Color.Lerp (dacia.color, color7, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color7, fadeSpeed * Time.deltaTime);
 				break;
 			case 8:
-				dacia.color = Color.Lerp (dacia.color, color8, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color8, fadeSpeed * Time.deltaTime);
 				break;
 			case 9:
-				dacia.color = Color.Lerp (dacia.color, color9, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color9, fadeSpeed * Time.deltaTime);
 				break;
 			case 10:
-				dacia.color = Color.Lerp (dacia.color, color10, duration * Time.deltaTime);
+				dacia.color = Color.Lerp (dacia.color, color10, fadeSpeed * Time.deltaTime);
 				break;
 			default:
 				break;
